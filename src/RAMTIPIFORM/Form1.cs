@@ -65,6 +65,7 @@ namespace RAMTIPIFORM
         private string strRALNEVOLog = string.Empty;
         private string strRALNEVORes = string.Empty;
         private string strRALNEVOWebsite = string.Empty;
+        private string strRALNEVOServer = string.Empty;
         private static bool init_once = true;
         // Placeholder values; supply the real key and IV
         private static byte[] key = new byte[32];
@@ -382,6 +383,9 @@ namespace RAMTIPIFORM
                 Thread.CurrentThread.CurrentCulture = new CultureInfo(strLanguageID, false);
                 Thread.CurrentThread.CurrentUICulture = new CultureInfo(strLanguageID, false);
             }
+            // The service calls are synchronous on this thread: under Mono, their replies must not
+            // wait on this thread's message loop
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             Application.Run(new Form1(args));
         }
 
@@ -437,6 +441,11 @@ namespace RAMTIPIFORM
 
                 if (strRALNEVOWebsite.Length == 0)
                     strRALNEVOWebsite = "https://www4.prod.ralnevo.gouv.qc.ca/ags/yr/yrm_gestauthn/yrm1_authn_iut/fr/authn.aspx";
+
+                strRALNEVOServer = inifile.ReadString("RALNEVOServer");
+
+                if (strRALNEVOServer.Length == 0)
+                    strRALNEVOServer = "https://www4.prod.ralnevo.gouv.qc.ca";
             }
             catch (Exception ex)
             {
@@ -1100,12 +1109,12 @@ namespace RAMTIPIFORM
                 svcGenererIDClient.ClientCredentials.UserName.UserName = IdAgencyUtil;
                 svcGenererIDClient.ClientCredentials.UserName.Password = PwdAgency; 
 
-                svcGenererIDClient.Endpoint.Address = new System.ServiceModel.EndpointAddress("https://www4.prod.ralnevo.gouv.qc.ca/TIP/OP/OPY_InscSuspAgenc/OPY1_ServGenerIdMachn_svc/ServGenerIdMachn.svc"); 
+                svcGenererIDClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(strRALNEVOServer + "/TIP/OP/OPY_InscSuspAgenc/OPY1_ServGenerIdMachn_svc/ServGenerIdMachn.svc"); 
                
                 if (strIdAgency.Length == 0)
                     strIdAgency = IdAgencyUtil.Substring(3, IdAgencyUtil.Length - 3);
-                svcGenererIDClient.GenererIDMachine(out strRetVal, strIdAgency, IdAgencyUtil, PwdAgency,
-                    out IdMachine, out PwdMachine); 
+                svcGenererIDClient.GenererIDMachine(ref strRetVal, strIdAgency, IdAgencyUtil, PwdAgency,
+                    ref IdMachine, ref PwdMachine); 
                 strDebug = "GenererIDMachine : strNoIntervenant = " + strIdAgency  
                     + " IdAgencyUtil = " + IdAgencyUtil 
                     + " IdMachine = " + IdMachine;
@@ -1118,7 +1127,7 @@ namespace RAMTIPIFORM
                     return false; 
                 }
                           
-                svcGenererIDClient.ConfirmerGenerationIDMachine(out strRetVal, strIdAgency, IdMachine, PwdMachine);
+                svcGenererIDClient.ConfirmerGenerationIDMachine(ref strRetVal, strIdAgency, IdMachine, PwdMachine);
              
                 if (strRetVal.Length > 0)
                 {
@@ -1156,7 +1165,7 @@ namespace RAMTIPIFORM
                 svcActivIDClient.ClientCredentials.UserName.UserName = IdAgencyUtil;
                 svcActivIDClient.ClientCredentials.UserName.Password = PwdAgency; 
 
-                svcActivIDClient.Endpoint.Address = new System.ServiceModel.EndpointAddress("https://www4.prod.ralnevo.gouv.qc.ca/TIP/OP/OPY_InscSuspAgenc/OPY1_ServActivIdMachn_svc/ServActivIdMachn.svc"); 
+                svcActivIDClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(strRALNEVOServer + "/TIP/OP/OPY_InscSuspAgenc/OPY1_ServActivIdMachn_svc/ServActivIdMachn.svc"); 
 
                 strDebug = "ActiverIDMachine : IdDeveloper = " + IdDeveloper 
                           + " IdMachine = " + IdMachine;
@@ -1164,7 +1173,7 @@ namespace RAMTIPIFORM
 
                 if (strIdAgency.Length == 0)
                     strIdAgency = IdAgencyUtil.Substring(3, IdAgencyUtil.Length - 3);
-                svcActivIDClient.ActiverIDMachine(out strRetVal, strIdAgency, IdMachine, PwdMachine, out strNouvPwdMachine);
+                svcActivIDClient.ActiverIDMachine(ref strRetVal, strIdAgency, IdMachine, PwdMachine, ref strNouvPwdMachine);
 
                 if (strRetVal.Length > 0)
                 {
@@ -1176,7 +1185,7 @@ namespace RAMTIPIFORM
                           + " IdMachine = " + IdMachine;
                 ToDebug(strDebug);
 				
-                svcActivIDClient.ConfirmerActivationIdMachine(out strRetVal, strIdAgency, IdMachine, PwdMachine, strNouvPwdMachine);
+                svcActivIDClient.ConfirmerActivationIdMachine(ref strRetVal, strIdAgency, IdMachine, PwdMachine, strNouvPwdMachine);
                 if (strRetVal.Length > 0)
                 {
                     DisplayRALNEVOError(strRetVal);
@@ -1213,7 +1222,7 @@ namespace RAMTIPIFORM
 
             svcErrorClient.ClientCredentials.UserName.UserName = IdMachine;
             svcErrorClient.ClientCredentials.UserName.Password = PwdMachine;
-            svcErrorClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(new Uri(@"https://www4.prod.ralnevo.gouv.qc.ca/tip/OP/OPX_GereEchgInfoPaimt/OPX1_ServTranfMsgFich_svc/ServDestiFichErr.svc"),
+            svcErrorClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(new Uri(strRALNEVOServer + @"/tip/OP/OPX_GereEchgInfoPaimt/OPX1_ServTranfMsgFich_svc/ServDestiFichErr.svc"),
                 svcErrorClient.Endpoint.Address.Identity, svcErrorClient.Endpoint.Address.Headers);
 
             string strIdDemand = string.Empty;
@@ -1233,10 +1242,10 @@ namespace RAMTIPIFORM
             {
                 svcErrorClient.DemanderLot(ref ralnevoHeader,
                                            strTypeOfFormat,
-                                           out  output,
-                                           out strIdRequest,
-                                           out strIdDemand,
-                                           out strError);
+                                           ref  output,
+                                           ref strIdRequest,
+                                           ref strIdDemand,
+                                           ref strError);
                 if (strError.Length > 0)
                 {
                     this.ToRALNEVOResultsFile("ERROR");
@@ -1280,7 +1289,7 @@ namespace RAMTIPIFORM
                     // Return Ack
                     svcErrorClient.CorrellerDemander(strIdDemand,
                                                    ref ralnevoHeader,
-                                                   out strError);
+                                                   ref strError);
                 }
             }
             catch (Exception ex)
@@ -1373,7 +1382,7 @@ namespace RAMTIPIFORM
                 try
                 {
                     // Declaration 
-                    ICSharpCode.SharpZipLib.Checksums.Crc32 crc = new ICSharpCode.SharpZipLib.Checksums.Crc32();
+                    ICSharpCode.SharpZipLib.Checksum.Crc32 crc = new ICSharpCode.SharpZipLib.Checksum.Crc32();
 
                     // 16 Character file name
                     strZipFileName = Application.StartupPath + "\\" + strRAMBatchNO + ".zip";
@@ -1492,7 +1501,7 @@ namespace RAMTIPIFORM
         }
 
         private bool ZipAFile(string strFile, 
-                                      ICSharpCode.SharpZipLib.Checksums.Crc32 crc,
+                                      ICSharpCode.SharpZipLib.Checksum.Crc32 crc,
                                       ICSharpCode.SharpZipLib.Zip.ZipOutputStream s)
         {
             try
@@ -1554,7 +1563,7 @@ namespace RAMTIPIFORM
 
             svcDestinataireDP.ClientCredentials.UserName.UserName = IdMachine;
             svcDestinataireDP.ClientCredentials.UserName.Password = PwdMachine;
-            svcDestinataireDP.Endpoint.Address = new System.ServiceModel.EndpointAddress(new Uri(@"https://www4.prod.ralnevo.gouv.qc.ca/tip/OP/OPX_GereEchgInfoPaimt/OPX1_ServTranfMsgFich_svc/ServDestiDP.svc"),
+            svcDestinataireDP.Endpoint.Address = new System.ServiceModel.EndpointAddress(new Uri(strRALNEVOServer + @"/tip/OP/OPX_GereEchgInfoPaimt/OPX1_ServTranfMsgFich_svc/ServDestiDP.svc"),
                 svcDestinataireDP.Endpoint.Address.Identity, svcDestinataireDP.Endpoint.Address.Headers);
 
             string strIdEnvoyer = string.Empty;
@@ -1565,7 +1574,7 @@ namespace RAMTIPIFORM
                 strDebug = "SendBatchFiles : svcDestinataire.InitierEnvoi "; 
                 ToDebug(strDebug);
 
-                svcDestinataireDP.InitierEnvoi(ref ralnevoHeader, out strRetVal);
+                svcDestinataireDP.InitierEnvoi(ref ralnevoHeader, ref strRetVal);
                 if (strRetVal.Length > 0)
                 {
                     this.ToRALNEVOResultsFile("ERROR"); 
@@ -1611,9 +1620,9 @@ namespace RAMTIPIFORM
                             svcDestinataireDP.EnvoyerLotFichier(_strTypeOfFormat,
                                                     Path.GetFileName(strZipEntry),
                                                     br.ReadBytes((int)fs.Length),
-                                                    out strIdEnvoye,
+                                                    ref strIdEnvoye,
                                                     ref ralnevoHeader,
-                                                    out strRetVal);
+                                                    ref strRetVal);
                         }
                         catch (Exception ex)
                         {
@@ -1633,7 +1642,7 @@ namespace RAMTIPIFORM
                             {
                                 svcDestinataireDP.CorrellerEnvoyer(strIdEnvoye,
                                                     ref ralnevoHeader,
-                                                    out strRetVal);
+                                                    ref strRetVal);
                                 if (strRetVal.Length == 0)
                                     this.ToRALNEVOResultsFile(strIdEnvoye);
 
@@ -1653,7 +1662,7 @@ namespace RAMTIPIFORM
                             // Send back Ack
                             svcDestinataireDP.CorrellerEnvoyer(strIdEnvoye,
                                                     ref ralnevoHeader,
-                                                    out strRetVal);
+                                                    ref strRetVal);
                         }
                     }
                 }
@@ -1716,7 +1725,7 @@ namespace RAMTIPIFORM
             svcStatementOfAccountsClient.ClientCredentials.UserName.UserName = IdMachine;
             svcStatementOfAccountsClient.ClientCredentials.UserName.Password = PwdMachine;
             svcStatementOfAccountsClient.Endpoint.Address =
-                new System.ServiceModel.EndpointAddress(new Uri(@"https://www4.prod.ralnevo.gouv.qc.ca/tip/OP/OPX_GereEchgInfoPaimt/OPX1_ServTranfMsgFich_svc/ServDestiEC.svc"),
+                new System.ServiceModel.EndpointAddress(new Uri(strRALNEVOServer + @"/tip/OP/OPX_GereEchgInfoPaimt/OPX1_ServTranfMsgFich_svc/ServDestiEC.svc"),
                     svcStatementOfAccountsClient.Endpoint.Address.Identity, svcStatementOfAccountsClient.Endpoint.Address.Headers);
 
             string strIdDemand = string.Empty;
@@ -1734,10 +1743,10 @@ namespace RAMTIPIFORM
                 // Request EC 
                 svcStatementOfAccountsClient.DemanderLot(ref ralnevoHeader,
                                            strTypeOfFormat,
-                                           out  output,
-                                           out strIdRequest,
-                                           out strIdDemand,
-                                           out strError);
+                                           ref  output,
+                                           ref strIdRequest,
+                                           ref strIdDemand,
+                                           ref strError);
 
                 if (!string.IsNullOrEmpty(ralnevoHeader.NoEchgFich))
                 {
@@ -1776,14 +1785,14 @@ namespace RAMTIPIFORM
                     // Return Ack
                     svcStatementOfAccountsClient.CorrellerDemander(strIdDemand,
                                                    ref ralnevoHeader,
-                                                   out strError);
+                                                   ref strError);
                 }
                 else
                 {
                     this.ToRALNEVOResultsFile("ERROR");
                     svcStatementOfAccountsClient.CorrellerDemander(strIdDemand,
                                                        ref ralnevoHeader,
-                                                       out strError);
+                                                       ref strError);
                 }
             }
             catch (Exception ex)

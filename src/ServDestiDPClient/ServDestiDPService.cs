@@ -97,6 +97,29 @@ namespace EVTATEC.ServDestiDPClient {
             }
         }
     }
+}
+
+namespace EVTATEC {
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="ExceptionRalnevoIntrn", Namespace="http://COD1_V4OutilBase_cpo/1")]
+    [System.SerializableAttribute()]
+    public class ExceptionRalnevoIntrn : object, System.Runtime.Serialization.IExtensibleDataObject {
+        
+        [System.NonSerializedAttribute()]
+        private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
+        
+        [global::System.ComponentModel.BrowsableAttribute(false)]
+        public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
+            get {
+                return this.extensionDataField;
+            }
+            set {
+                this.extensionDataField = value;
+            }
+        }
+    }
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
@@ -291,26 +314,6 @@ namespace EVTATEC.ServDestiDPClient {
         }
     }
 
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    public interface IServDestiDP {
-        
-        // CODEGEN: Generating message contract since the wrapper name (InitierEnvoi) of message InitierEnvoiRequest does not match the default value (InitierEnvoiRequest)
-        [System.ServiceModel.OperationContractAttribute(Action="InitierEnvoi", ReplyAction="http://www.ralnevo.gouv.qc.ca/OPZ2_ServTranfMsgFich_svc/1/ServDestiDP/InitierEnvoiRes" +
-            "ponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(EVTATEC.ServDestiDPClient.ExceptionRalnevo), Action="InitierEnvoiExceptionRalnevoFault", Name="ExceptionRalnevo")]
-        EVTATEC.ServDestiDPClient.InitierEnvoiResponse InitierEnvoi(EVTATEC.ServDestiDPClient.InitierEnvoiRequest request);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="EnvoyerLotFichier", ReplyAction="http://www.ralnevo.gouv.qc.ca/OPZ2_ServTranfMsgFich_svc/1/ServDestiDP/EnvoyerLotFichi" +
-            "erResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(EVTATEC.ServDestiDPClient.ExceptionRalnevo), Action="EnvoyerLotFichierExceptionRalnevoFault", Name="ExceptionRalnevo")]
-        EVTATEC.ServDestiDPClient.EnvoyerLotFichierResponse EnvoyerLotFichier(EVTATEC.ServDestiDPClient.EnvoyerLotFichierRequest request);
-        
-        // CODEGEN: Generating message contract since the wrapper name (CorrellerEnvoyer) of message CorrellerEnvoyerRequest does not match the default value (CorrellerEnvoyerRequest)
-        [System.ServiceModel.OperationContractAttribute(Action="CorrellerEnvoyer", ReplyAction="http://www.ralnevo.gouv.qc.ca/OPZ2_ServTranfMsgFich_svc/1/ServDestiDP/CorrellerEnvoye" +
-            "rResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(EVTATEC.ServDestiDPClient.ExceptionRalnevo), Action="CorrellerEnvoyerExceptionRalnevoFault", Name="ExceptionRalnevo")]
-        EVTATEC.ServDestiDPClient.CorrellerEnvoyerResponse CorrellerEnvoyer(EVTATEC.ServDestiDPClient.CorrellerEnvoyerRequest request);
-    }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]

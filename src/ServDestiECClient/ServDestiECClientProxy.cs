@@ -56,18 +56,6 @@ namespace EVTATEC.ServDestiECClient {
 namespace EVTATEC.ServDestiECClient {
     
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    public interface IServDestiEC {
-        
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-        [System.ServiceModel.OperationContractAttribute(Action="http://www.ralnevo.gouv.qc.ca/OPZ2_ServTranfMsgFich_svc/1/DemanderLot", ReplyAction="http://www.ralnevo.gouv.qc.ca/OPZ2_ServTranfMsgFich_svc/1/DemanderLotResponse")]
-        EVTATEC.ServDestiECClient.DemanderLotResponse DemanderLot(EVTATEC.ServDestiECClient.DemanderLotRequest request);
-        
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-        [System.ServiceModel.OperationContractAttribute(Action="http://www.ralnevo.gouv.qc.ca/OPZ2_ServTranfMsgFich_svc/1/CorrellerDemander", ReplyAction="http://www.ralnevo.gouv.qc.ca/OPZ2_ServTranfMsgFich_svc/1/CorrellerDemanderRes" +
-            "ponse")]
-        EVTATEC.ServDestiECClient.CorrellerDemanderResponse CorrellerDemander(EVTATEC.ServDestiECClient.CorrellerDemanderRequest request);
-    }
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]

@@ -232,18 +232,6 @@ namespace EVTATEC.ServDestiFichErrClient {
 namespace EVTATEC.ServDestiFichErrClient {
     
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    public interface IServDestiFichErr {
-        
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-        [System.ServiceModel.OperationContractAttribute(Action="http://www.ralnevo.gouv.qc.ca/OPZ2_ServTranfMsgFich_svc/1/DemanderLot", ReplyAction="http://www.ralnevo.gouv.qc.ca/OPZ2_ServTranfMsgFich_svc/1/DemanderLotResponse")]
-        EVTATEC.ServDestiFichErrClient.DemanderLotResponse DemanderLot(EVTATEC.ServDestiFichErrClient.DemanderLotRequest request);
-        
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-        [System.ServiceModel.OperationContractAttribute(Action="http://www.ralnevo.gouv.qc.ca/OPZ2_ServTranfMsgFich_svc/1/CorrellerDemander", ReplyAction="http://www.ralnevo.gouv.qc.ca/OPZ2_ServTranfMsgFich_svc/1/CorrellerDemanderRes" +
-            "ponse")]
-        EVTATEC.ServDestiFichErrClient.CorrellerDemanderResponse CorrellerDemander(EVTATEC.ServDestiFichErrClient.CorrellerDemanderRequest request);
-    }
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]

@@ -81,21 +81,6 @@ namespace EVTATEC.ServGenererIDMachineClient {
 namespace EVTATEC.ServGenererIDMachineClient {
     
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    public interface IServGenerIdMachn {
-        
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-        [System.ServiceModel.OperationContractAttribute(Action="http://www.ralnevo.gouv.qc.ca/OPZ2_ServGenererIdMachn_svc/1/GenererIDMachin" +
-            "e", ReplyAction="http://www.ralnevo.gouv.qc.ca/OPZ2_ServGenererIdMachn_svc/1/GenererIDMachineRespons" +
-            "e", Name="GenererIdeAgentSpecialise")]
-        void GenererIDMachine(ref string _CodeErreur, string _strNoIntervenant, string _strIDUtilisateur, string _strMotDePasse, ref string _strIDMachine, ref string _strMotDePasseMachine);
-        
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-        [System.ServiceModel.OperationContractAttribute(Action="http://www.ralnevo.gouv.qc.ca/OPZ2_ServGenererIdMachn_svc/1/ConfirmerGenerat" +
-            "ionIDMachine", ReplyAction="http://www.ralnevo.gouv.qc.ca/OPZ2_ServGenererIdMachn_svc/1/ConfirmerGenerationI" +
-            "DMachineResponse")]
-        void ConfirmerGenerationIDMachine(ref string _CodeErreur, string _strNoIntervenant, string _strIDUtilisateur, string _strMotDePasse);
-    }
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]

@@ -1,0 +1,304 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using ICSharpCode.SharpZipLib.Zip;
+using Xunit;
+
+namespace RAMTIPIFORM.Tests
+{
+    [Collection("server")]
+    public class JobTests
+    {
+        private readonly ServerFixture server;
+
+        public JobTests(ServerFixture server)
+        {
+            this.server = server;
+        }
+
+        /// <summary>The main window's boxes, read in tab order through the clipboard.</summary>
+        private static string[] Boxes()
+        {
+            Station.X("windowactivate", "--sync", Station.Window("RALNEVO-TIPI"));
+            System.Threading.Thread.Sleep(500);
+            return Enumerable.Range(0, 6).Select(i =>
+            {
+                Station.Key("ctrl+a");
+                Station.Key("ctrl+c");
+                System.Threading.Thread.Sleep(300);
+                string text = Clipboard();
+                Station.Key("Tab");
+                return text;
+            }).ToArray();
+        }
+
+        private static string Clipboard()
+        {
+            var info = new System.Diagnostics.ProcessStartInfo("xclip", "-o -selection clipboard") { RedirectStandardOutput = true };
+            using var p = System.Diagnostics.Process.Start(info);
+            string text = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return text;
+        }
+
+        private static byte[] PasswordRows(string window)
+        {
+            string file = Path.GetTempFileName() + ".png";
+            var p = System.Diagnostics.Process.Start("import", new[] { "-window", window, "-crop", "240x100+172+62", "+repage", file });
+            p.WaitForExit();
+            byte[] image = File.ReadAllBytes(file);
+            File.Delete(file);
+            return image;
+        }
+
+        [Fact]
+        public void MainWindow_ShowsTheStoredCredentialsAndDates_AndShowPassRevealsThePasswords()
+        {
+            using Station station = new Station(server);
+            station.Start("0");
+            station.EditAgency();
+            Station.Click("E&dit");
+            Station.Window("RALNEVO Machine ID");
+            Station.Type("M777");
+            Station.Key("Tab");
+            Station.Type("old777");
+            Station.Key("Tab");
+            Station.Type("new777");
+            Station.Click("&Save");
+            Station.Until(() => station.Ini("station.ini", "MachineDate") != null, "machine id stored");
+            station.SetIni("windent.ini", "AgencyDate", "20260115");
+            station.SetIni("station.ini", "MachineDate", "20260220");
+
+            station.Start("0");
+            byte[] hidden = PasswordRows(Station.Window("RALNEVO-TIPI"));
+            Assert.True(Station.Shows(Station.LongDate(new DateTime(2026, 1, 15))));
+            Assert.True(Station.Shows(Station.LongDate(new DateTime(2026, 2, 20))));
+            Assert.Equal(new[] { station.Agency, station.User, station.Password, "M777", "old777", "new777" }, Boxes());
+
+            station.Start("0", "SHOWPASS");
+            Assert.NotEqual(hidden, PasswordRows(Station.Window("RALNEVO-TIPI")));
+        }
+
+        [Fact]
+        public void EditAgency_StoresTheCredentialsEncryptedWithTodaysDate()
+        {
+            using Station station = new Station(server);
+            station.Start("0");
+            station.EditAgency();
+            Station.Until(() => station.Ini("windent.ini", "AgencyDate") == Station.Today, "agency date stored");
+
+            Assert.Equal(station.User, station.Ini("windent.ini", "AgencyUtil"));
+            Assert.NotEmpty(station.Ini("windent.ini", "AgencyPwd"));
+            Assert.DoesNotContain(station.Password, station.Read("windent.ini"));
+            Assert.True(Station.Shows(Station.LongDate(DateTime.Today)));
+        }
+
+        [Fact]
+        public void EditMachineId_StoresItEncryptedInStationIni_AndCloseKeepsTheOldValues()
+        {
+            using Station station = new Station(server);
+            station.Start("0");
+            Station.Click("E&dit");
+            Station.Window("RALNEVO Machine ID");
+            Station.Type("M888");
+            Station.Key("Tab");
+            Station.Type("old888");
+            Station.Key("Tab");
+            Station.Type("new888");
+            Station.Click("&Save");
+            Station.Until(() => station.Ini("station.ini", "MachineDate") == Station.Today, "machine id stored");
+
+            Assert.Equal("M888", station.Ini("station.ini", "MachineId"));
+            string stored = station.Read("station.ini");
+            Assert.DoesNotContain("new888", stored);
+            Assert.DoesNotContain("old888", stored);
+            Assert.NotEqual(station.Ini("station.ini", "MachinePwd"), station.Ini("station.ini", "MachineOldPwd"));
+
+            Station.Click("E&dit");
+            Station.Window("RALNEVO Machine ID");
+            Station.Type("M999");
+            Station.Click("&Close");
+            Assert.Equal(stored, station.Read("station.ini"));
+        }
+
+        [Fact]
+        public void GenerateMachineId_StoresTheServersNewIdActivated()
+        {
+            using Station station = new Station(server);
+            station.Register();
+
+            Assert.StartsWith("M", station.Ini("station.ini", "MachineId"));
+            Assert.Equal(Station.Today, station.Ini("station.ini", "MachineDate"));
+            string[] machine = station.ServerMachine();
+            Assert.NotEmpty(machine[0]);
+            Assert.Empty(machine[1]);
+        }
+
+        [Fact]
+        public void ActivateMachineId_ByTheButton_AndByItselfWhenTheDateIs90DaysOld()
+        {
+            using Station station = new Station(server);
+            station.Register();
+            string first = station.ServerMachine()[0];
+            string storedPwd = station.Ini("station.ini", "MachinePwd");
+
+            station.Start("0");
+            Station.Click("&Activate Machine ID");
+            Station.Until(() => station.ServerMachine()[0] != first, "activated by the button");
+            Station.Until(() => station.Ini("station.ini", "MachineOldPwd") == storedPwd, "old password moved");
+            station.Stop();
+
+            string second = station.ServerMachine()[0];
+            station.SetIni("station.ini", "MachineDate", DateTime.Today.AddDays(-90).ToString("yyyyMMdd"));
+            station.Start("2", "X", station.Agency);
+            station.WaitExit();
+            Assert.NotEqual(second, station.ServerMachine()[0]);
+            Assert.Equal(Station.Today, station.Ini("station.ini", "MachineDate"));
+        }
+
+        [Fact]
+        public void RegisterForRalnevo_OpensTheSiteThenTheAgencyDialog()
+        {
+            using Station station = new Station(server);
+            station.Start("0");
+            station.EditAgency("&Register for RALNEVO");
+            Station.Until(() => station.Ini("windent.ini", "AgencyDate") == Station.Today, "agency stored");
+
+            Assert.Equal(station.Website, station.Read("iexplore.log").Trim());
+            Assert.Equal(station.User, station.Ini("windent.ini", "AgencyUtil"));
+        }
+
+        [Fact]
+        public void Mode4_OpensTheRalnevoSiteAndCloses()
+        {
+            using Station station = new Station(server);
+            station.Register();
+            station.Start("4");
+            station.WaitExit();
+
+            Assert.Equal(station.Website, station.Read("iexplore.log").Trim());
+        }
+
+        private static string SendBatch(Station station)
+        {
+            string input = Directory.CreateTempSubdirectory("ramtipiform-input-").FullName;
+            Encoding latin1 = Encoding.Latin1;
+            File.WriteAllBytes(Path.Combine(input, "DP0001.txt"), latin1.GetBytes("DP Québec été\r\nDP ligne 2\r\n"));
+            File.WriteAllBytes(Path.Combine(input, "FC0001.txt"), latin1.GetBytes("FC Montréal\r\n"));
+            station.Start("1", "X", station.Agency, Path.Combine(input, "DP0001.txt"), Path.Combine(input, "FC0001.txt"), "B0001");
+            station.WaitExit();
+            Directory.Delete(input, true);
+            return station.Read("RALNEVORes.txt").Trim();
+        }
+
+        [Fact]
+        public void Mode1_SendsBothFilesInUtf8WithABom_AndLeavesTheAcknowledgement()
+        {
+            using Station station = new Station(server);
+            station.Register();
+            string result = SendBatch(station);
+
+            Assert.Matches("^1,[0-9]+$", result);
+            string zip = Path.Combine(server.State, "batches", station.Agency, result.Substring(2) + ".zip");
+            using (ZipFile file = new ZipFile(zip))
+            {
+                Assert.Equal(new[] { "DP0001.txt", "FC0001.txt" }, file.Cast<ZipEntry>().Select(e => e.Name).OrderBy(n => n));
+                MemoryStream dp = new MemoryStream();
+                file.GetInputStream(file.GetEntry("DP0001.txt")).CopyTo(dp);
+                Assert.Equal(new byte[] { 0xEF, 0xBB, 0xBF }, dp.ToArray().Take(3));
+                Assert.Equal("DP Québec été\r\nDP ligne 2\r\n", Encoding.UTF8.GetString(dp.ToArray().Skip(3).ToArray()));
+            }
+            Assert.False(File.Exists(Path.Combine(station.Dir, "DP0001.txt")));
+            Assert.False(File.Exists(Path.Combine(station.Dir, "FC0001.txt")));
+            Assert.False(File.Exists(Path.Combine(station.Dir, "B0001.zip")));
+        }
+
+        [Fact]
+        public void Mode2_FetchesTheErrorsFileOnce()
+        {
+            using Station station = new Station(server);
+            station.Register();
+            string ack = SendBatch(station).Substring(2);
+
+            station.Start("2", "X", station.Agency);
+            station.WaitExit();
+            string file = "ERR" + station.Agency + ".txt";
+            Assert.Equal("2," + file, station.Read("RALNEVORes.txt").Trim());
+            Assert.Contains(ack + " DP0001.txt ACCEPTED", station.Read(file));
+            Assert.False(File.Exists(Path.Combine(station.Dir, "RequestErrors.zip")));
+
+            station.Start("2", "X", station.Agency);
+            station.WaitExit();
+            Assert.False(File.Exists(Path.Combine(station.Dir, "RALNEVORes.txt")));
+        }
+
+        [Fact]
+        public void Mode3_FetchesTheStatementOfAccounts()
+        {
+            using Station station = new Station(server);
+            station.Register();
+            string ack = SendBatch(station).Substring(2);
+
+            station.Start("3", "X", station.Agency);
+            station.WaitExit();
+            string file = "EC" + station.Agency + ".txt";
+            Assert.Equal("3," + file, station.Read("RALNEVORes.txt").Trim());
+            Assert.Contains("Batch " + ack + "\r\n  FC0001.txt 1 lines\r\n  DP0001.txt 2 lines", station.Read(file));
+        }
+
+        [Fact]
+        public void Modes1To4_RemindBetween60And89Days_AndFollowTheirYes()
+        {
+            using Station station = new Station(server);
+            station.Register();
+            string before = station.ServerMachine()[0];
+            station.SetIni("windent.ini", "AgencyDate", DateTime.Today.AddDays(-70).ToString("yyyyMMdd"));
+            station.SetIni("station.ini", "MachineDate", DateTime.Today.AddDays(-89).ToString("yyyyMMdd"));
+
+            station.Start("2", "X", station.Agency);
+            Station.Click("Yes");
+            Station.Window("RALNEVO Agency");
+            Assert.Equal(station.Website, station.Read("iexplore.log").Trim());
+            Station.Click("&Close");
+            Station.Click("Yes");
+            station.WaitExit();
+
+            Assert.NotEqual(before, station.ServerMachine()[0]);
+            Assert.Equal(Station.Today, station.Ini("station.ini", "MachineDate"));
+            Assert.NotEqual(Station.Today, station.Ini("windent.ini", "AgencyDate"));
+        }
+
+        [Fact]
+        public void Mode2_WithinSixtyDays_AsksNothing()
+        {
+            using Station station = new Station(server);
+            station.Register();
+            station.SetIni("windent.ini", "AgencyDate", DateTime.Today.AddDays(-59).ToString("yyyyMMdd"));
+            station.SetIni("station.ini", "MachineDate", DateTime.Today.AddDays(-59).ToString("yyyyMMdd"));
+            string before = station.ServerMachine()[0];
+
+            station.Start("2", "X", station.Agency);
+            station.WaitExit();
+            Assert.Equal(before, station.ServerMachine()[0]);
+            Assert.False(File.Exists(Path.Combine(station.Dir, "iexplore.log")));
+        }
+
+        [Fact]
+        public void WrongMachinePassword_ShowsAndLogsTheServersErreurAndCodeErreur()
+        {
+            using Station station = new Station(server);
+            station.Register();
+            station.SetIni("station.ini", "MachinePwd", station.Ini("station.ini", "MachineOldPwd"));
+
+            station.Start("0");
+            Station.Click("&Activate Machine ID");
+            Station.Click("OK");
+            Station.Until(() => File.Exists(Path.Combine(station.Dir, "RAMQlog.txt")), "error logged");
+
+            string log = station.Read("RAMQlog.txt");
+            Assert.Contains("Erreur: Machine ID " + station.Ini("station.ini", "MachineId") + ": password refused", log);
+            Assert.Contains("CodeErreur: 1003", log);
+        }
+    }
+}
