@@ -85,6 +85,7 @@ namespace RAMTIPIFORM.Tests
         public readonly string Dir = Directory.CreateTempSubdirectory("ramtipiform-").FullName;
         public readonly ServerFixture Server;
         public readonly string User, Password, Agency, Website;
+        public string MachineId;
         private Process program;
 
         public Station(ServerFixture server)
@@ -105,7 +106,7 @@ namespace RAMTIPIFORM.Tests
         {
             Stop();
             program = ServerFixture.Mono("RAMTIPIFORM.exe", Dir, args);
-            Window("&Generate Machine ID");
+            Until(() => Shows("&Generate Machine ID") || program.HasExited, "the main window opens");
         }
 
         /// <summary>Waits for the program to close by itself.</summary>
@@ -205,10 +206,11 @@ namespace RAMTIPIFORM.Tests
             Click("&Generate Machine ID");
             Until(() => Ini("station.ini", "MachineDate") != null, "machine id stored");
             Stop();
+            MachineId = Ini("station.ini", "MachineId");
         }
 
         /// <summary>The server's machine file: current password, then the one not yet confirmed.</summary>
-        public string[] ServerMachine() => File.ReadAllLines(Path.Combine(Server.State, "machines", Agency, Ini("station.ini", "MachineId") + ".txt"));
+        public string[] ServerMachine() => File.ReadAllLines(Path.Combine(Server.State, "machines", Agency, MachineId + ".txt"));
 
         public static string LongDate(DateTime date) => date.ToString("D", CultureInfo.InvariantCulture);
 

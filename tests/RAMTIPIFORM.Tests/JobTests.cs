@@ -128,7 +128,7 @@ namespace RAMTIPIFORM.Tests
             using Station station = new Station(server);
             station.Register();
 
-            Assert.StartsWith("M", station.Ini("station.ini", "MachineId"));
+            Assert.StartsWith("M", station.MachineId);
             Assert.Equal(Station.Today, station.Ini("station.ini", "MachineDate"));
             string[] machine = station.ServerMachine();
             Assert.NotEmpty(machine[0]);
@@ -253,7 +253,7 @@ namespace RAMTIPIFORM.Tests
             using Station station = new Station(server);
             station.Register();
             string before = station.ServerMachine()[0];
-            station.SetIni("windent.ini", "AgencyDate", DateTime.Today.AddDays(-70).ToString("yyyyMMdd"));
+            station.SetIni("windent.ini", "AgencyDate", DateTime.Today.AddDays(-60).ToString("yyyyMMdd"));
             station.SetIni("station.ini", "MachineDate", DateTime.Today.AddDays(-89).ToString("yyyyMMdd"));
 
             station.Start("2", "X", station.Agency);
@@ -297,7 +297,7 @@ namespace RAMTIPIFORM.Tests
             Station.Until(() => File.Exists(Path.Combine(station.Dir, "RAMQlog.txt")), "error logged");
 
             string log = station.Read("RAMQlog.txt");
-            Assert.Contains("Erreur: Machine ID " + station.Ini("station.ini", "MachineId") + ": password refused", log);
+            Assert.Contains("Erreur: Machine ID " + station.MachineId + ": password refused", log);
             Assert.Contains("CodeErreur: 1003", log);
         }
     }
