@@ -109,6 +109,13 @@ namespace RAMTIPIFORM.Tests
             Until(() => Shows("&Generate Machine ID") || program.HasExited, "the main window opens");
         }
 
+        /// <summary>Runs a mode that closes by itself.</summary>
+        public void Run(params string[] args)
+        {
+            Start(args);
+            WaitExit();
+        }
+
         /// <summary>Waits for the program to close by itself.</summary>
         public void WaitExit()
         {

@@ -151,8 +151,7 @@ namespace RAMTIPIFORM.Tests
 
             string second = station.ServerMachine()[0];
             station.SetIni("station.ini", "MachineDate", DateTime.Today.AddDays(-90).ToString("yyyyMMdd"));
-            station.Start("2", "X", station.Agency);
-            station.WaitExit();
+            station.Run("2", "X", station.Agency);
             Assert.NotEqual(second, station.ServerMachine()[0]);
             Assert.Equal(Station.Today, station.Ini("station.ini", "MachineDate"));
         }
@@ -174,8 +173,7 @@ namespace RAMTIPIFORM.Tests
         {
             using Station station = new Station(server);
             station.Register();
-            station.Start("4");
-            station.WaitExit();
+            station.Run("4");
 
             Assert.Equal(station.Website, station.Read("iexplore.log").Trim());
         }
@@ -186,8 +184,7 @@ namespace RAMTIPIFORM.Tests
             Encoding latin1 = Encoding.Latin1;
             File.WriteAllBytes(Path.Combine(input, "DP0001.txt"), latin1.GetBytes("DP Québec été\r\nDP ligne 2\r\n"));
             File.WriteAllBytes(Path.Combine(input, "FC0001.txt"), latin1.GetBytes("FC Montréal\r\n"));
-            station.Start("1", "X", station.Agency, Path.Combine(input, "DP0001.txt"), Path.Combine(input, "FC0001.txt"), "B0001");
-            station.WaitExit();
+            station.Run("1", "X", station.Agency, Path.Combine(input, "DP0001.txt"), Path.Combine(input, "FC0001.txt"), "B0001");
             Directory.Delete(input, true);
             return station.Read("RALNEVORes.txt").Trim();
         }
@@ -221,15 +218,13 @@ namespace RAMTIPIFORM.Tests
             station.Register();
             string ack = SendBatch(station).Substring(2);
 
-            station.Start("2", "X", station.Agency);
-            station.WaitExit();
+            station.Run("2", "X", station.Agency);
             string file = "ERR" + station.Agency + ".txt";
             Assert.Equal("2," + file, station.Read("RALNEVORes.txt").Trim());
             Assert.Contains(ack + " DP0001.txt ACCEPTED", station.Read(file));
             Assert.False(File.Exists(Path.Combine(station.Dir, "RequestErrors.zip")));
 
-            station.Start("2", "X", station.Agency);
-            station.WaitExit();
+            station.Run("2", "X", station.Agency);
             Assert.False(File.Exists(Path.Combine(station.Dir, "RALNEVORes.txt")));
         }
 
@@ -240,8 +235,7 @@ namespace RAMTIPIFORM.Tests
             station.Register();
             string ack = SendBatch(station).Substring(2);
 
-            station.Start("3", "X", station.Agency);
-            station.WaitExit();
+            station.Run("3", "X", station.Agency);
             string file = "EC" + station.Agency + ".txt";
             Assert.Equal("3," + file, station.Read("RALNEVORes.txt").Trim());
             Assert.Contains("Batch " + ack + "\r\n  FC0001.txt 1 lines\r\n  DP0001.txt 2 lines", station.Read(file));
@@ -278,8 +272,7 @@ namespace RAMTIPIFORM.Tests
             station.SetIni("station.ini", "MachineDate", DateTime.Today.AddDays(-59).ToString("yyyyMMdd"));
             string before = station.ServerMachine()[0];
 
-            station.Start("2", "X", station.Agency);
-            station.WaitExit();
+            station.Run("2", "X", station.Agency);
             Assert.Equal(before, station.ServerMachine()[0]);
             Assert.False(File.Exists(Path.Combine(station.Dir, "iexplore.log")));
         }
