@@ -42,14 +42,25 @@ namespace RAMTIPIFORM.Tests
             return text;
         }
 
+        /// <summary>The pixels of the main window's password rows, once painted: not one colour, and the same twice running.</summary>
         private static byte[] PasswordRows(string window)
         {
-            string file = Path.GetTempFileName() + ".png";
-            var p = System.Diagnostics.Process.Start("import", new[] { "-window", window, "-crop", "240x100+172+62", "+repage", file });
-            p.WaitForExit();
-            byte[] image = File.ReadAllBytes(file);
-            File.Delete(file);
-            return image;
+            byte[] before = null, rows = null;
+            bool Painted() => rows.Length == 240 * 100 * 3 && before != null && rows.SequenceEqual(before)
+                && Enumerable.Range(0, 240 * 100).Any(k => rows[3 * k] != rows[0] || rows[3 * k + 1] != rows[1] || rows[3 * k + 2] != rows[2]);
+            for (int i = 0; i < 100 && (rows == null || !Painted()); i++)
+            {
+                System.Threading.Thread.Sleep(300);
+                before = rows;
+                var info = new System.Diagnostics.ProcessStartInfo("import", "-window " + window + " -crop 240x100+172+62 +repage -depth 8 rgb:-") { RedirectStandardOutput = true };
+                using var p = System.Diagnostics.Process.Start(info);
+                using var pixels = new MemoryStream();
+                p.StandardOutput.BaseStream.CopyTo(pixels);
+                p.WaitForExit();
+                rows = pixels.ToArray();
+            }
+            Assert.True(Painted(), "the password rows are painted");
+            return rows;
         }
 
         [Fact]
