@@ -672,7 +672,7 @@ namespace RAMTIPIFORM
                 {
                     try
                     {
-                        Pelnomex = Key.CreateSubKey(PelnomexKeyname);
+                        Pelnomex = Software.CreateSubKey(PelnomexKeyname);
                     }
                     catch (Exception ex)
                     {
@@ -1178,6 +1178,7 @@ namespace RAMTIPIFORM
                 if (strRetVal.Length > 0)
                 {
                     DisplayRALNEVOError(strRetVal);
+                    svcActivIDClient.Close();
                     return false; 
                 }
 
@@ -1186,6 +1187,7 @@ namespace RAMTIPIFORM
                 ToDebug(strDebug);
 				
                 svcActivIDClient.ConfirmerActivationIdMachine(ref strRetVal, strIdAgency, IdMachine, PwdMachine, strNouvPwdMachine);
+                svcActivIDClient.Close();
                 if (strRetVal.Length > 0)
                 {
                     DisplayRALNEVOError(strRetVal);
@@ -1273,10 +1275,10 @@ namespace RAMTIPIFORM
                     }
                     // Unzip the file 
                     string strFile = string.Empty;
-                    UnZipFile(strZipFile, ref strFile);
+                    strFile = UnZipFile(strZipFile, ref strFile);
                     
                     // Return unzipped file name (should be TEC) 
-                    if (strFile != null)
+                    if (!string.IsNullOrEmpty(strFile))
                     {
                         ToRALNEVOResultsFile(strFile);
                     }
@@ -1291,6 +1293,7 @@ namespace RAMTIPIFORM
                                                    ref ralnevoHeader,
                                                    ref strError);
                 }
+                svcErrorClient.Close();
             }
             catch (Exception ex)
             {
@@ -1318,15 +1321,18 @@ namespace RAMTIPIFORM
             }
             strDebug = "File.Delete :" + strUTF8FCFile;
             ToDebug(strDebug);
-            File.Delete(strUTF8FCFile);
+            if (strUTF8FCFile.Length > 0)
+                File.Delete(strUTF8FCFile);
 
             strDebug = "File.Delete :" + strUTF8DPFile;
             ToDebug(strDebug);
-            File.Delete(strUTF8DPFile);
+            if (strUTF8DPFile.Length > 0)
+                File.Delete(strUTF8DPFile);
 
             strDebug = "File.Delete :" + strZipFileName;
             ToDebug(strDebug);
-            File.Delete(strZipFileName);
+            if (strZipFileName.Length > 0)
+                File.Delete(strZipFileName);
         }
 
         private bool CreateUTF8EncodedFile(string strFile, ref string strUTF8File)
@@ -1579,6 +1585,7 @@ namespace RAMTIPIFORM
                 {
                     this.ToRALNEVOResultsFile("ERROR"); 
                     DisplayRALNEVOError(strRetVal);
+                    svcDestinataireDP.Close();
                     return;
                 }
 
@@ -1610,7 +1617,7 @@ namespace RAMTIPIFORM
                 strDebug = "SendBatchFiles : wsSendBatchFiles.EnvoyerLotFichier  strZipEntry = " + strZipEntry;
                 ToDebug(strDebug); 
 
-                using (FileStream fs = new FileStream(strZipEntry,
+                using (FileStream fs = new FileStream(strBatchFile,
                     FileMode.Open))
                 {
                     using (BinaryReader br = new BinaryReader(fs))
@@ -1666,6 +1673,7 @@ namespace RAMTIPIFORM
                         }
                     }
                 }
+                svcDestinataireDP.Close();
             }
             catch (Exception ex)
             {
@@ -1770,9 +1778,9 @@ namespace RAMTIPIFORM
 
                     // Unzip the file 
                     string strFile = string.Empty;
-                    UnZipFile(strZipFile, ref strFile);
+                    strFile = UnZipFile(strZipFile, ref strFile);
                     // Return unzipped file name (should be EC) 
-                    if (strFile != null)
+                    if (!string.IsNullOrEmpty(strFile))
                     {
                         ToRALNEVOResultsFile(strFile);
                     }
@@ -1794,6 +1802,7 @@ namespace RAMTIPIFORM
                                                        ref ralnevoHeader,
                                                        ref strError);
                 }
+                svcStatementOfAccountsClient.Close();
             }
             catch (Exception ex)
             {

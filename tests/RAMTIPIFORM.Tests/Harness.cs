@@ -86,6 +86,8 @@ namespace RAMTIPIFORM.Tests
         public readonly ServerFixture Server;
         public readonly string User, Password, Agency, Website;
         public string MachineId;
+        /// <summary>The folder the program is started from: its own unless set.</summary>
+        public string CurrentFolder;
         private Process program;
 
         public Station(ServerFixture server)
@@ -105,7 +107,7 @@ namespace RAMTIPIFORM.Tests
         public void Start(params string[] args)
         {
             Stop();
-            program = ServerFixture.Mono("RAMTIPIFORM.exe", Dir, args);
+            program = ServerFixture.Mono(Path.Combine(Dir, "RAMTIPIFORM.exe"), CurrentFolder ?? Dir, args);
             Until(() => Shows("&Generate Machine ID") || program.HasExited, "the main window opens");
         }
 

@@ -220,6 +220,30 @@ namespace RAMTIPIFORM.Tests
             Assert.False(File.Exists(Path.Combine(station.Dir, "DP0001.txt")));
             Assert.False(File.Exists(Path.Combine(station.Dir, "FC0001.txt")));
             Assert.False(File.Exists(Path.Combine(station.Dir, "B0001.zip")));
+
+            // started from another folder, it still sends the zip made beside itself
+            station.CurrentFolder = Directory.CreateDirectory(Path.Combine(station.Dir, "office")).FullName;
+            Assert.Matches("^1,[0-9]+$", SendBatch(station));
+
+            // a DP file that isn't there: both errors shown, and nothing left beside the program
+            File.WriteAllText(Path.Combine(station.CurrentFolder, "FC0001.txt"), "FC\r\n");
+            station.Start("1", "X", station.Agency, "DP0001.txt", "FC0001.txt", "B0001");
+            Station.Click("OK");
+            Station.Click("OK");
+            station.WaitExit();
+            Assert.False(File.Exists(Path.Combine(station.Dir, "FC0001.txt")));
+            Assert.False(File.Exists(Path.Combine(station.Dir, "B0001.zip")));
+        }
+
+        /// <summary>Runs mode 2 or 3 with a folder where its file goes, answers the error box, and returns the result.</summary>
+        private static string RunWithTheFileBlocked(Station station, string mode, string file)
+        {
+            File.Delete(Path.Combine(station.Dir, file));
+            Directory.CreateDirectory(Path.Combine(station.Dir, file));
+            station.Start(mode, "X", station.Agency);
+            Station.Click("OK");
+            station.WaitExit();
+            return station.Read("RALNEVORes.txt").Trim();
         }
 
         [Fact]
@@ -237,6 +261,10 @@ namespace RAMTIPIFORM.Tests
 
             station.Run("2", "X", station.Agency);
             Assert.False(File.Exists(Path.Combine(station.Dir, "RALNEVORes.txt")));
+
+            // the errors file can't be written: ERROR, not a file name
+            SendBatch(station);
+            Assert.Equal("0,ERROR", RunWithTheFileBlocked(station, "2", file));
         }
 
         [Fact]
@@ -250,6 +278,9 @@ namespace RAMTIPIFORM.Tests
             string file = "EC" + station.Agency + ".txt";
             Assert.Equal("3," + file, station.Read("RALNEVORes.txt").Trim());
             Assert.Contains("Batch " + ack + "\r\n  FC0001.txt 1 lines\r\n  DP0001.txt 2 lines", station.Read(file));
+
+            // the statement can't be written: ERROR, not a file name
+            Assert.Equal("0,ERROR", RunWithTheFileBlocked(station, "3", file));
         }
 
         [Fact]
